@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Analog1
@@ -18,6 +19,17 @@ namespace Analog1
         {
             Module1_Setting.RXFQMin = ComboBox1.SelectedIndex == 0 ? 136 : 400;
             Module1_Setting.RXFQMax = ComboBox1.SelectedIndex == 0 ? 174 : 480;
+        }
+
+        // Reads a radio image, byte [r, c] at offset 12*r + c, into ReadData and shows it.
+        private void Open_Click(object sender, EventArgs e)
+        {
+            if (OpenFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                byte[] image = File.ReadAllBytes(OpenFileDialog1.FileName);
+                Buffer.BlockCopy(image, 0, Module1_DataPublic.ReadData, 0, image.Length);
+                Module1_Read_Write.ReadToLoad();
+            }
         }
     }
 }
