@@ -11,8 +11,9 @@ namespace Analog1
         internal ComboBox ComboBox1, ComboBox2, ComboBox3, ComboBox4, ComboBox5, ComboBox7, ComboBox8, ComboBox9, ComboBox10, ComboBox11, ComboBox12, ComboBox13, ComboBox14;
         internal CheckBox CheckBox1, CheckBox2, CheckBox3;
         internal TextBox TextBox1, TextBox2;
-        internal Button Open;
+        internal Button Open, Save;
         internal OpenFileDialog OpenFileDialog1 = new OpenFileDialog();
+        internal SaveFileDialog SaveFileDialog1 = new SaveFileDialog();
 
         private void InitializeComponent()
         {
@@ -41,8 +42,10 @@ namespace Analog1
                 CheckBox1 = new CheckBox { Text = "[125,4] bit 1", Location = new Point(12, 550), AutoSize = true },
                 CheckBox2 = new CheckBox { Text = "[125,4] bit 0", Location = new Point(257, 550), AutoSize = true },
                 CheckBox3 = new CheckBox { Text = "[126,9] bit 0", Location = new Point(502, 550), AutoSize = true },
-                Open = new Button { Text = "Open", Location = new Point(747, 545) } });
+                Open = new Button { Text = "Open", Location = new Point(747, 545) },
+                Save = new Button { Text = "Save", Location = new Point(867, 545) } });
             Open.Click += Open_Click;
+            Save.Click += Save_Click;
             ClientSize = new Size(984, 590);
             Text = "Analog1";
         }

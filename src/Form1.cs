@@ -31,5 +31,17 @@ namespace Analog1
                 Module1_Read_Write.ReadToLoad();
             }
         }
+
+        // Writes the password into ReadData, then saves ReadData in the layout that Open reads.
+        private void Save_Click(object sender, EventArgs e)
+        {
+            if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                Module1_Read_Write.WRITEMIMA();
+                byte[] image = new byte[Module1_DataPublic.ReadData.Length];
+                Buffer.BlockCopy(Module1_DataPublic.ReadData, 0, image, 0, image.Length);
+                File.WriteAllBytes(SaveFileDialog1.FileName, image);
+            }
+        }
     }
 }
