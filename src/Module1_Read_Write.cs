@@ -36,18 +36,18 @@ namespace Analog1
             My.MyProject.Forms.Form1.ComboBox14.Items.Clear();
             My.MyProject.Forms.Form1.ComboBox14.Items.Add("OFF");
             int i;
-            string Aaa;
-            string Bbb;
-            string Ccc;
-            string Ddd;
+            string RXFQ;
+            string TXFQ;
+            string RXTone;
+            string TXTone;
             for (i = 0; i <= My.MyProject.Forms.Form1.DGV.Rows.Count - 1; i++)
             {
                 // ================ 收、發、轉換 下限、上限 ============== 
-                Aaa = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 6]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 4]);
-                Bbb = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 11]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 10]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 9]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 8]);
+                RXFQ = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 6]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 4]);
+                TXFQ = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 11]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 10]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 9]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 8]);
                 // An all-FF frequency marks an unprogrammed channel. Such a channel gets no entry
                 // in ComboBox14 and none of the tone or flag cells below.
-                if (Aaa == "FFFFFFFF")
+                if (RXFQ == "FFFFFFFF")
                     My.MyProject.Forms.Form1.DGV[1, i].Value = null;
                 else
                 {
@@ -55,7 +55,7 @@ namespace Analog1
                     // ReadData[125, 10] + 1 comparison near the end.
                     My.MyProject.Forms.Form1.ComboBox14.Items.Add(i + 1);
                     // ******** 自動轉換 Comm 通道  
-                    var RXFQTEMP = (float)(Conversion.Val(Aaa) / 100000.0);
+                    var RXFQTEMP = (float)(Conversion.Val(RXFQ) / 100000.0);
                     if (Module1_Setting.RXFQMin < RXFQTEMP & RXFQTEMP < Module1_Setting.RXFQMax)
                     {
                     } 
@@ -66,7 +66,7 @@ namespace Analog1
                         for (int j = 0; j <= Module1_Setting.Com1Max - 1; j++)
                         {
                             My.MyProject.Forms.Form1.ComboBox1.SelectedIndex = j;
-                            if (Module1_Setting.RXFQMin < ((Conversion.Val(Aaa) / 100000.0)) & ((Conversion.Val(Aaa) / 100000.0)) < Module1_Setting.RXFQMax)
+                            if (Module1_Setting.RXFQMin < ((Conversion.Val(RXFQ) / 100000.0)) & ((Conversion.Val(RXFQ) / 100000.0)) < Module1_Setting.RXFQMax)
                             {
                                 break;
                             }
@@ -75,22 +75,22 @@ namespace Analog1
 
                     // The same digits-as-decimal reading is used for the transmit frequency in
                     // column 3.
-                    My.MyProject.Forms.Form1.DGV[1, i].Value = Strings.Format((Conversion.Val(Aaa) / 100000.0), "000.00000");
+                    My.MyProject.Forms.Form1.DGV[1, i].Value = Strings.Format((Conversion.Val(RXFQ) / 100000.0), "000.00000");
                 }
-                if (Bbb == "FFFFFFFF")
+                if (TXFQ == "FFFFFFFF")
                     My.MyProject.Forms.Form1.DGV[3, i].Value = null;
                 else
                 {
-                    My.MyProject.Forms.Form1.DGV[3, i].Value = Strings.Format((Conversion.Val(Bbb) / 100000.0), "000.00000");
+                    My.MyProject.Forms.Form1.DGV[3, i].Value = Strings.Format((Conversion.Val(TXFQ) / 100000.0), "000.00000");
                 }
                 // Tones and flags are read only for channels that have a receive frequency.
                 if ((My.MyProject.Forms.Form1.DGV[1, i].Value != null))
                 {
-                    // Each tone uses two bytes in reversed order: bytes 5,4 for Ccc and bytes 7,6
-                    // for Ddd.
-                    Ccc = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 4]);
-                    Ddd = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 6]);
-                    if (Ccc == "FFFF")
+                    // Each tone uses two bytes in reversed order: bytes 5,4 for RXTone and bytes 7,6
+                    // for TXTone.
+                    RXTone = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 4]);
+                    TXTone = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 6]);
+                    if (RXTone == "FFFF")
                         My.MyProject.Forms.Form1.DGV[2, i].Value = "OFF";
                     else
                     {
@@ -98,33 +98,33 @@ namespace Analog1
                         // tenths, so "0885" gives 88.5. Digit 8 gives "D" + the three digits +
                         // "N". Digit C gives "D" + the three digits + "I". Any other digit falls
                         // back to the tenths format.
-                        if (Strings.Left(Ccc, 1) == "0")
-                            Ccc = Strings.Format((Conversion.Val(Ccc) / 10.0), "0.0");
-                        else if (Strings.Left(Ccc, 1) == "8")
-                            Ccc = ("D" + Strings.Mid(Ccc, 2, 3) + "N").Replace(" ", "");
-                        else if (Strings.Left(Ccc, 1) == "C")
-                            Ccc = ("D" + Strings.Mid(Ccc, 2, 3) + "I").Replace(" ", "");
+                        if (Strings.Left(RXTone, 1) == "0")
+                            RXTone = Strings.Format((Conversion.Val(RXTone) / 10.0), "0.0");
+                        else if (Strings.Left(RXTone, 1) == "8")
+                            RXTone = ("D" + Strings.Mid(RXTone, 2, 3) + "N").Replace(" ", "");
+                        else if (Strings.Left(RXTone, 1) == "C")
+                            RXTone = ("D" + Strings.Mid(RXTone, 2, 3) + "I").Replace(" ", "");
                         else
                         {
-                            Ccc = Strings.Format((Conversion.Val(Ccc) / 10.0), "0.0");
+                            RXTone = Strings.Format((Conversion.Val(RXTone) / 10.0), "0.0");
                         }
-                        My.MyProject.Forms.Form1.DGV[2, i].Value = Ccc;
+                        My.MyProject.Forms.Form1.DGV[2, i].Value = RXTone;
                     }
-                    if (Ddd == "FFFF")
+                    if (TXTone == "FFFF")
                         My.MyProject.Forms.Form1.DGV[4, i].Value = "OFF";
                     else
                     {
-                        if (Strings.Left(Ddd, 1) == "0")
-                            Ddd = Strings.Format((Conversion.Val(Ddd) / 10.0), "0.0");
-                        else if (Strings.Left(Ddd, 1) == "8")
-                            Ddd = ("D" + Strings.Mid(Ddd, 2, 3) + "N").Replace(" ", "");
-                        else if (Strings.Left(Ddd, 1) == "C")
-                            Ddd = ("D" + Strings.Mid(Ddd, 2, 3) + "I").Replace(" ", "");
+                        if (Strings.Left(TXTone, 1) == "0")
+                            TXTone = Strings.Format((Conversion.Val(TXTone) / 10.0), "0.0");
+                        else if (Strings.Left(TXTone, 1) == "8")
+                            TXTone = ("D" + Strings.Mid(TXTone, 2, 3) + "N").Replace(" ", "");
+                        else if (Strings.Left(TXTone, 1) == "C")
+                            TXTone = ("D" + Strings.Mid(TXTone, 2, 3) + "I").Replace(" ", "");
                         else
                         {
-                            Ddd = Strings.Format((Conversion.Val(Ddd) / 10.0), "0.0");
+                            TXTone = Strings.Format((Conversion.Val(TXTone) / 10.0), "0.0");
                         }
-                        My.MyProject.Forms.Form1.DGV[4, i].Value = Ddd;
+                        My.MyProject.Forms.Form1.DGV[4, i].Value = TXTone;
                     }
                     // Each flag is a single bit of byte 8 and is used as a 0/1 index into the
                     // matching column's item list. Bits 4, 3, 2, 0, 5, 6 and 7 go to columns 6, 5,
