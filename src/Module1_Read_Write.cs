@@ -14,14 +14,12 @@ namespace Analog1
         /// </summary>
         public static string NUMtoHEX(int num)
         {
-            string functionReturnValue = null;
             if (num < 16)
-                functionReturnValue = ("0" + Conversion.Hex(num)).Replace(" ", "");
+                return ("0" + Conversion.Hex(num)).Replace(" ", "");
             else
             {
-                functionReturnValue = Conversion.Hex(num).Replace(" ", "");
+                return Conversion.Hex(num).Replace(" ", "");
             }
-            return functionReturnValue;
         }
 
         /// <summary>
@@ -267,8 +265,7 @@ namespace Analog1
             {
                 // Looks for the entry whose channel number equals the stored index + 1. If that
                 // channel is unprogrammed and so not listed, the selection is left unchanged.
-                int g = My.MyProject.Forms.Form1.ComboBox14.Items.Count - 1;
-                for (i = 0; i <= g; i++)
+                for (i = 0; i <= My.MyProject.Forms.Form1.ComboBox14.Items.Count - 1; i++)
                 {
                     if ((Conversion.Val(My.MyProject.Forms.Form1.ComboBox14.Items[i]) == Module1_DataPublic.ReadData[125, 10] + 1))
                     {
